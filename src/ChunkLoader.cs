@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Model3D
 {
-    class FileHead
+    public class FileHead
     {
         /// <summary>
         /// Chunk identifiers are 16-bit values. Nested IDs share a high nibble with their parent,
